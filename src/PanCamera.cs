@@ -22,9 +22,9 @@ public class PanCamera : MonoBehaviour {
         if ( Input.touchCount > 0 ){
             if ( Input.GetTouch (0).phase == TouchPhase.Moved ){
                 Vector2 touchDeltaPosition = Input.GetTouch(0).deltaPosition;
-                // Moving opposite to the finger drags the scene along with it; scaling by
-                // deltaTime keeps the pan rate independent of frame rate.
-                transform.Translate( -touchDeltaPosition.x * speed * Time.deltaTime, -touchDeltaPosition.y * speed * Time.deltaTime, 0);
+                // Moving opposite to the finger drags the scene along with it; the delta is already
+                // this frame's movement, so the pan follows the drag at any frame rate.
+                transform.Translate( -touchDeltaPosition.x * speed, -touchDeltaPosition.y * speed, 0);
                 // Clamping x and y separately keeps the camera inside the rectangle set by the
                 // width and height bounds.
                 float xpos = Mathf.Clamp (this.transform.position.x , widthMin , widthMax);

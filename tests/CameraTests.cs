@@ -62,11 +62,11 @@ public class CameraTests {
     [Fact]
     public void MovedFingerPansTheOtherWayWithinBounds (){
         Scene scene = new Scene(new string[0]);
-        scene.Frame("moved:400,300,30,-60,1");
+        scene.Frame("moved:400,300,3,-6,1");
         Vector3 p = scene.camera.transform.position;
-        Assert.Equal(-0.8, p.x, 3);
-        Assert.Equal(1.6, p.y, 3);
-        scene.Frame("stationary:400,300,30,-60,1");
+        Assert.Equal(-2.4, p.x, 3);
+        Assert.Equal(4.8, p.y, 3);
+        scene.Frame("stationary:400,300,3,-6,1");
         Assert.Equal(p, scene.camera.transform.position);
         scene.Frame("moved:400,300,3000,-3000,1");
         p = scene.camera.transform.position;
