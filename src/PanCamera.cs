@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // Pan in the view with one finger on mobile
-[System.SerializableAttribute]
+[System.Serializable]
 public class PanCamera : MonoBehaviour {
 
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections;
 
 // Used to zoom in and out of the scene
 // Works on both Desktop and Mobile
-[System.SerializableAttribute]
+[System.Serializable]
 public class PinchZoom : MonoBehaviour {
 
     private float perspectiveZoomSpeed = 0.5f;
