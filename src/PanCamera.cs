@@ -8,16 +8,12 @@ public class PanCamera : MonoBehaviour {
     /// Shared by every PanCamera instance; PinchZoom overwrites it each frame from the orthographic
     /// size, so the 0.7 default only holds until then.
     /// </summary>
-    public static float speed;
+    public static float speed = 0.7f;
     public float widthMin;
     public float widthMax;
     public float heightMin;
     public float heightMax;
 
-    static PanCamera( ) {
-        speed = 0.7f;
-    }
-    
     public virtual void Update (){
         if ( Input.touchCount > 0 ){
             if ( Input.GetTouch (0).phase == TouchPhase.Moved ){
