@@ -10,13 +10,11 @@ public class PinchZoom : MonoBehaviour {
     private float orthoZoomSpeed = 0.5f;
     private float minDist = 8f;
 	private float maxDist = 15f;
-	private Vector3 temp;
 	private bool zoomedIn;
 	
 	// Update is called once per frame
     public virtual void Update() {
     	
-       	temp = Input.mousePosition;
        	// At exactly 22 neither branch runs, so the previous speed is kept.
        	if (camera.orthographicSize > 22){
        		PanCamera.speed = 1.5f;
