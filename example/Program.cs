@@ -48,7 +48,6 @@ public class Scene {
         Input.touches = touches.ToArray();
         if (touches.Count > 0) Input.mousePosition = new Vector3(touches[0].position.x, touches[0].position.y, 0);
         frame++;
-        Time.deltaTime = 1 / 30f;
         Time.time = frame / 30f;
         zoom.Update();
         pan.Update();

@@ -30,7 +30,7 @@ public static class Mathf {
 
 // Set by the host before each frame.
 public static class Time {
-    public static float time, deltaTime;
+    public static float time;
 }
 
 public static class Debug {
